@@ -10,7 +10,7 @@ namespace Konyvtari_Rendszer
 
         static void Main(string[] args)
         {
-            string filepath = @"C:\Users\felhasznalo\Desktop\C#\ProgaOra\20250130\konyvek.txt";
+            string filepath = Path.Combine(AppContext.BaseDirectory, "konyvek.txt");
 
 
             Konyvtar k = new Konyvtar(FileReading(filepath));

@@ -44,8 +44,8 @@ namespace Konyvtari_Rendszer
         {
             List<Konyv> konyvList = new List<Konyv>();
 
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-            StreamReader reader = new StreamReader(fs);
+            using FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+            using StreamReader reader = new StreamReader(fs);
 
             string line = reader.ReadLine();
             while (line != null)
@@ -61,7 +61,6 @@ namespace Konyvtari_Rendszer
                 line = reader.ReadLine();
             }
 
-            // Close is not reached if parsing throws, so the file stays open until collected.
             reader.Close();
             fs.Close();
             return konyvList;
